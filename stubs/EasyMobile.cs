@@ -15,6 +15,7 @@ namespace EasyMobile
     {
         static bool initialized;
         static SortedDictionary<string, long> scores = new SortedDictionary<string, long>();
+        static Dictionary<string, long> received = new Dictionary<string, long>();
         static SortedSet<string> achievements = new SortedSet<string>();
 
         public static void Init()
@@ -29,13 +30,14 @@ namespace EasyMobile
         public static string GetLeaderboardByName(string name) { return name; }
         public static string GetAchievementByName(string name) { return name; }
 
-        /// <summary>Keeps the best score of each board; prints when it changes.</summary>
+        /// <summary>Keeps the best score of each board; prints a score that differs from the last one sent.</summary>
         public static void ReportScore(long score, string leaderboardName)
         {
-            long best;
-            if (scores.TryGetValue(leaderboardName, out best) && best >= score) return;
-            scores[leaderboardName] = score;
-            Console.WriteLine("game services: score " + score + " on " + leaderboardName);
+            long held;
+            if (!received.TryGetValue(leaderboardName, out held) || held != score)
+                Console.WriteLine("game services: score " + score + " reported to " + leaderboardName);
+            received[leaderboardName] = score;
+            if (!scores.TryGetValue(leaderboardName, out held) || score > held) scores[leaderboardName] = score;
         }
 
         public static void UnlockAchievement(string name)
