@@ -226,10 +226,10 @@ namespace UnityEngine
             foreach (Transform child in go.transform) DestroyNow(child.gameObject);
             Transform parent = go.transform.parent;
             if ((object)parent != null) parent.children.Remove(go.transform);
+            objects.Remove(go);
+            behaviours.RemoveAll(b => ReferenceEquals(b.gameObject, go));
             go.destroyed = true;
             foreach (Component c in go.components) c.destroyed = true;
-            behaviours.RemoveAll(b => ReferenceEquals(b.gameObject, go));
-            objects.Remove(go);
         }
 
         /// <summary>Runs a coroutine to its next yield; false when it has ended.</summary>
