@@ -74,11 +74,10 @@ namespace UnityEngine
             return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
         }
         public static void SetInt(string key, int value) { values[key] = value; }
-        public static string GetString(string key) { return GetString(key, ""); }
-        public static string GetString(string key, string defaultValue)
+        public static string GetString(string key)
         {
             object v;
-            return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
+            return values.TryGetValue(key, out v) && v is string ? (string)v : "";
         }
         public static void SetString(string key, string value) { values[key] = value; }
         public static void DeleteAll() { values.Clear(); }
