@@ -371,6 +371,7 @@ public class Host
 
         Color[] colors = { new Color(1f, 0f, 0f), new Color(0f, 1f, 0f), new Color(0f, 0f, 1f), new Color(1f, 1f, 0f), new Color(1f, 0f, 1f) };
         GameObject platform = new GameObject("Platform");
+        platform.transform.eulerAngles = new Vector3(0f, 0f, 10f);    // the level starts tilted
         platform.AddComponent<MeshRenderer>().material = new Material { name = "platform" };
         platform.AddComponent<Collider>();
         Make("posObj", platform.transform).transform.localPosition = new Vector3(0f, 1f, 0f);

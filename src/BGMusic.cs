@@ -4,12 +4,11 @@ public class BGMusic : MonoBehaviour
 {
     void Start()
     {
-        // Only the second tagged object is removed, so this assumes at most one duplicate exists
-        // when a scene loads.
+        // A newly loaded copy removes itself, so the persistent one keeps playing.
         GameObject[] objs = GameObject.FindGameObjectsWithTag("BGMusic");
         if(objs.Length > 1)
         {
-            Destroy(objs[1].gameObject);
+            Destroy(this.gameObject);
         }
         DontDestroyOnLoad(this.gameObject);
     }

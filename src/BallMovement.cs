@@ -52,9 +52,9 @@ public class BallMovement : MonoBehaviour
     {
         if (transform.parent != null)
         {
-			// This branch only runs once tempParent already equals the parent; it records the
-			// platform's current rotation so a loss can restore it.
-			if (transform.parent == tempParent)
+			// This branch runs when the ball comes to rest on a new parent; it records that
+			// platform's rotation so a loss can restore it.
+			if (transform.parent.gameObject != tempParent)
 			{
 				
 				lasrote = transform.parent.transform.eulerAngles;
@@ -71,8 +71,8 @@ public class BallMovement : MonoBehaviour
 			lastParent = transform.parent.gameObject;
 		}
         // The trail is found by name every frame, so the clone must keep the name "trrail" or a
-        // new one is spawned each frame.
-        if (GameObject.Find("trrail") == null)
+        // new one is spawned each frame; once the level is lost the hidden trail is not replaced.
+        if (GameObject.Find("trrail") == null && !FindObjectOfType<ButtonCanvas>().lose)
         {
             var objectToClone = Resources.Load("trrail") as GameObject;
             var tbg = Instantiate(objectToClone) as GameObject;
@@ -83,7 +83,8 @@ public class BallMovement : MonoBehaviour
 		}
         else if (FindObjectOfType<ButtonCanvas>().lose)
         {
-            GameObject.Find("trrail").SetActive(false);
+            if (GameObject.Find("trrail") != null)
+                GameObject.Find("trrail").SetActive(false);
         }
 		else
         {

@@ -219,13 +219,17 @@ public class GameTests
     {
         Open(1);
         GameObject platform = Find("Platform");
+        Vector3 landed = platform.transform.eulerAngles;
         platform.transform.eulerAngles = new Vector3(0f, 0f, 30f);
         string printed = Play("hit Platform", "wait 0.1", "leave Platform", "wait 1.9");
         Assert.Null(Find("losePanel"));
         printed += Play("wait 1");
         Assert.Equal(1, Count(printed, "sound: lose"));
         Assert.Equal("bg" + PlayerPrefs.GetInt("rrn"), Sprite("losebg"));
-        Assert.Equal(BallMovement.lasrote, platform.transform.eulerAngles);
+        Assert.Equal(new Vector3(0f, 0f, 10f), landed);
+        Assert.Equal(landed, platform.transform.eulerAngles);
+        Assert.Null(Find("trrail"));
+        Assert.Single(Engine.Roots(), go => go.name == "trrail");
         GameObject ball = Find("Ball");
         Assert.True(ball.GetComponent<Rigidbody>().isKinematic);
         Assert.Equal(Find("posObj").transform.position, ball.transform.localPosition);
