@@ -25,7 +25,7 @@ public class BallMovement : MonoBehaviour
     public float drag = 0.98f;
 
     ButtonCanvas buttonCanvas;
-    public static Vector3 lasrote;
+    public static Vector3 lastRotation;
 	private Vector3 distance;
 	private GameObject tempParent;
 
@@ -57,7 +57,7 @@ public class BallMovement : MonoBehaviour
 			if (transform.parent.gameObject != tempParent)
 			{
 				
-				lasrote = transform.parent.transform.eulerAngles;
+				lastRotation = transform.parent.transform.eulerAngles;
 
 				tempParent = transform.parent.gameObject;
 
@@ -75,9 +75,9 @@ public class BallMovement : MonoBehaviour
         if (GameObject.Find("trrail") == null && !FindObjectOfType<ButtonCanvas>().lose)
         {
             var objectToClone = Resources.Load("trrail") as GameObject;
-            var tbg = Instantiate(objectToClone) as GameObject;
-            tbg.transform.position = transform.position;
-            tbg.transform.name = "trrail";
+            var trail = Instantiate(objectToClone);
+            trail.transform.position = transform.position;
+            trail.transform.name = "trrail";
 
 
 		}

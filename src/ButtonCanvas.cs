@@ -289,7 +289,7 @@ public class ButtonCanvas : MonoBehaviour
 
             // The platform is turned back to its last recorded rotation and the ball is frozen at
             // the checkpoint.
-            BallMovement.lastParent.transform.eulerAngles = BallMovement.lasrote;
+            BallMovement.lastParent.transform.eulerAngles = BallMovement.lastRotation;
             GameObject.FindGameObjectWithTag("Player").transform.GetComponent<Rigidbody>().isKinematic = true;
             GameObject.FindGameObjectWithTag("Player").transform.localPosition = BallMovement.lastPos;
         }
