@@ -17,8 +17,8 @@ public class ButtonCanvas : MonoBehaviour
     public GameObject player;
     public GameObject winpanel;
     public GameObject btnnext;
-    int w;
-    int ww;
+    int winStarts;
+    int winWaitsDone;
     public int l;
     /// <summary>
     /// The banner waits 0.2 s after the scene starts before it is requested.
@@ -88,20 +88,20 @@ public class ButtonCanvas : MonoBehaviour
             win = true;
         }
 
-        // w and ww count OnWin starts so the sound plays once and the ad check runs once, despite
-        // the repeated calls.
-        w++;
+        // winStarts counts OnWin starts and winWaitsDone the ends of its wait, so the sound plays
+        // once and the ad check runs once, despite the repeated calls.
+        winStarts++;
 
-        if (w == 1)
+        if (winStarts == 1)
         {
             FindObjectOfType<SoundManager>().winlevel();
 
         }
         yield return new WaitForSeconds(1.5f);
 
-        ww++;
+        winWaitsDone++;
 
-        if (ww == 1)
+        if (winWaitsDone == 1)
         {
             // Scene names must parse as integers; an interstitial ad shows on every third level,
             // such as 3, 6 and 9.
