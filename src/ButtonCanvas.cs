@@ -153,10 +153,10 @@ public class ButtonCanvas : MonoBehaviour
         GlobalValue.levelno = Application.loadedLevel - 1;
 
         // Progress only moves forward: replaying an earlier level leaves levelReached unchanged.
-        if (GlobalValue.levelno >= PlayerPrefs.GetInt ("levelReached" , 0))
+        if (GlobalValue.levelno >= PlayerPrefs.GetInt (GlobalValue.levelReached , 0))
 		{
             GlobalValue.levelno++;
-            PlayerPrefs.SetInt("levelReached", GlobalValue.levelno);
+            PlayerPrefs.SetInt(GlobalValue.levelReached, GlobalValue.levelno);
 			StartCoroutine(waiter());
 		}
 
@@ -169,73 +169,73 @@ public class ButtonCanvas : MonoBehaviour
 
 		// Achievements unlock when levelReached hits exactly 6, 11, 16 and so on up to 51, every
 		// five levels.
-		if (PlayerPrefs.GetInt("levelReached") == 6)
+		if (PlayerPrefs.GetInt(GlobalValue.levelReached) == 6)
         {
 
-            Debug.Log("level" + PlayerPrefs.GetInt("levelReached"));
+            Debug.Log("level" + PlayerPrefs.GetInt(GlobalValue.levelReached));
 
 			EasyMobile.GameServices.GetAchievementByName("ball_roller");
 			EasyMobile.GameServices.UnlockAchievement("ball_roller");
 		}
-        if (PlayerPrefs.GetInt("levelReached") == 11)
+        if (PlayerPrefs.GetInt(GlobalValue.levelReached) == 11)
         {
-            Debug.Log("level" + PlayerPrefs.GetInt("levelReached"));
+            Debug.Log("level" + PlayerPrefs.GetInt(GlobalValue.levelReached));
 
             EasyMobile.GameServices.GetAchievementByName("ball_expert");
             EasyMobile.GameServices.UnlockAchievement("ball_expert");
         }
-        if (PlayerPrefs.GetInt("levelReached") == 16)
+        if (PlayerPrefs.GetInt(GlobalValue.levelReached) == 16)
         {
-            Debug.Log("level" + PlayerPrefs.GetInt("levelReached"));
+            Debug.Log("level" + PlayerPrefs.GetInt(GlobalValue.levelReached));
 
             EasyMobile.GameServices.GetAchievementByName("ball_master");
             EasyMobile.GameServices.UnlockAchievement("ball_master");
         }
-        if (PlayerPrefs.GetInt("levelReached") == 21)
+        if (PlayerPrefs.GetInt(GlobalValue.levelReached) == 21)
         {
-            Debug.Log("level" + PlayerPrefs.GetInt("levelReached"));
+            Debug.Log("level" + PlayerPrefs.GetInt(GlobalValue.levelReached));
 
             EasyMobile.GameServices.GetAchievementByName("ball_champion");
             EasyMobile.GameServices.UnlockAchievement("ball_champion");
         }
-        if (PlayerPrefs.GetInt("levelReached") == 26)
+        if (PlayerPrefs.GetInt(GlobalValue.levelReached) == 26)
         {
-            Debug.Log("level" + PlayerPrefs.GetInt("levelReached"));
+            Debug.Log("level" + PlayerPrefs.GetInt(GlobalValue.levelReached));
 
             EasyMobile.GameServices.GetAchievementByName("ball_challenger");
             EasyMobile.GameServices.UnlockAchievement("ball_challenger");
         }
-        if (PlayerPrefs.GetInt("levelReached") == 31)
+        if (PlayerPrefs.GetInt(GlobalValue.levelReached) == 31)
         {
-            Debug.Log("level" + PlayerPrefs.GetInt("levelReached"));
+            Debug.Log("level" + PlayerPrefs.GetInt(GlobalValue.levelReached));
 
             EasyMobile.GameServices.GetAchievementByName("ball_mover");
             EasyMobile.GameServices.UnlockAchievement("ball_mover");
         }
-        if (PlayerPrefs.GetInt("levelReached") == 36)
+        if (PlayerPrefs.GetInt(GlobalValue.levelReached) == 36)
         {
-            Debug.Log("level" + PlayerPrefs.GetInt("levelReached"));
+            Debug.Log("level" + PlayerPrefs.GetInt(GlobalValue.levelReached));
 
             EasyMobile.GameServices.GetAchievementByName("ball_diamond_collector");
             EasyMobile.GameServices.UnlockAchievement("ball_diamond_collector");
         }
-        if (PlayerPrefs.GetInt("levelReached") == 41)
+        if (PlayerPrefs.GetInt(GlobalValue.levelReached) == 41)
         {
-            Debug.Log("level" + PlayerPrefs.GetInt("levelReached"));
+            Debug.Log("level" + PlayerPrefs.GetInt(GlobalValue.levelReached));
 
             EasyMobile.GameServices.GetAchievementByName("ball_specialist");
             EasyMobile.GameServices.UnlockAchievement("ball_specialist");
         }
-        if (PlayerPrefs.GetInt("levelReached") == 46)
+        if (PlayerPrefs.GetInt(GlobalValue.levelReached) == 46)
         {
-            Debug.Log("level" + PlayerPrefs.GetInt("levelReached"));
+            Debug.Log("level" + PlayerPrefs.GetInt(GlobalValue.levelReached));
 
             EasyMobile.GameServices.GetAchievementByName("ball_booster");
             EasyMobile.GameServices.UnlockAchievement("ball_booster");
         }
-        if (PlayerPrefs.GetInt("levelReached") == 51)
+        if (PlayerPrefs.GetInt(GlobalValue.levelReached) == 51)
         {
-            Debug.Log("level" + PlayerPrefs.GetInt("levelReached"));
+            Debug.Log("level" + PlayerPrefs.GetInt(GlobalValue.levelReached));
 
             EasyMobile.GameServices.GetAchievementByName("ball_king");
             EasyMobile.GameServices.UnlockAchievement("ball_king");
